@@ -107,9 +107,11 @@ public class GameController : MonoBehaviour
 
         Restart();
 
-        // Start leaves the game paused with time frozen; play begins only after Unpause or Resume.
+        // Start pauses with time frozen; play begins when Resume's countdown ends.
         IsPaused = true;
         Time.timeScale = 0f;
+        if (total_all.instance) total_all.instance.handle_enter_into_game();
+        Resume();
     }
 
     public void Restart()

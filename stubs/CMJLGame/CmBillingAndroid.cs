@@ -1,0 +1,30 @@
+// Stand-in for the CMJLGame billing SDK's CmBillingAndroid: the music setting and the "more games" page.
+using UnityEngine;
+
+namespace CMJLGame
+{
+	public class CmBillingAndroid
+	{
+		/// <summary>The SDK's music setting, as IsMusicEnabled reports it; on by default.</summary>
+		public static bool MusicEnabled = true;
+
+		static readonly CmBillingAndroid instance = new CmBillingAndroid();
+
+		internal static void Reset()
+		{
+			MusicEnabled = true;
+		}
+
+		public static CmBillingAndroid Instance { get { return instance; } }
+
+		public bool IsMusicEnabled()
+		{
+			return MusicEnabled;
+		}
+
+		public void ShowMoreGames()
+		{
+			EngineHost.Note("more games");
+		}
+	}
+}
