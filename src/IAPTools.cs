@@ -52,6 +52,7 @@ public class IAPTools : MonoBehaviour {
 		if(isNoIAPVersion == true){
 			initSellChannel();
 		}
+		CheckGameBackgroundMusic();
 
 		
 		initTime = Time.time;

@@ -345,7 +345,7 @@ public class MenuScreen : MonoBehaviour {
 
 	#region Dialog handler
 	//Dialog
-	public void ShowDialog (string label, string message, DialogInfo.DialogButtonsType buttonsType, DialogInfo.DialogEventHandler onYes, DialogInfo.DialogEventHandler onNo, DialogInfo.DialogEventHandler onOk) {
+	public void ShowDialog (string label, string message, DialogInfo.DialogButtonsType buttonsType, DialogInfo.DialogEventHandler onYes, DialogInfo.DialogEventHandler onNo = null, DialogInfo.DialogEventHandler onOk = null) {
 		// Only one dialog at a time; a call while one is open is ignored, including its handlers.
 		if (IsDialogShown == true)
 			return;			

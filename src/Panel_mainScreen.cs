@@ -1,4 +1,5 @@
 using UnityEngine;
+using CMJLGame;
 
 /// <summary>
 /// Main menu panel. Each button hides this panel and hands control to another panel, or leaves the

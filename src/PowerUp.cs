@@ -72,7 +72,7 @@ public class PowerUp : MonoBehaviour {
         return false;
     }
 
-    public static float AttachPowerUp(GameObject gObj, PowerUpType type, PowerUpEventsHandler onEnd)
+    public static float AttachPowerUp(GameObject gObj, PowerUpType type, PowerUpEventsHandler onEnd = null)
     {
         // Duration is scaled by timeScale, e.g. 10 seconds at timeScale 0.5 becomes 5.
         var powerUp = AttachPowerUp(gObj, type, GetPowerUpDurationTimeForPowerUpType(type) *  Time.timeScale);

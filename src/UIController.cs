@@ -425,10 +425,10 @@ public class UIController : MonoBehaviour
   }
 
   /// <summary>
-  /// Flips between the Main and Follow views; any other ViewType becomes Main.
+  /// Flips between the FirstPerson and ThirdPerson views.
   /// </summary>
   public void handle_toggle_Camera(){
-    PersonController.PersonView = (PersonController.PersonView == PersonController.ViewType.Main) ? PersonController.ViewType.Follow : PersonController.ViewType.Main;
+    PersonController.PersonView = (PersonController.PersonView == PersonController.ViewType.FirstPerson) ? PersonController.ViewType.ThirdPerson : PersonController.ViewType.FirstPerson;
   }
 
   void DrawInGameMenu()
