@@ -270,7 +270,7 @@ public class BottlesMenuController : MonoBehaviour
     private const int UpgradeEverythingBottlesQuantity1 = 45000;
     private const int UpgradeEverythingBottlesQuantity2 = 180000;
     private const int UpgradeEverythingBottlesQuantity3 = 500000;
-    private const int UpgradeEverythingBottlesQuantity4 = 12000000;
+    private const int UpgradeEverythingBottlesQuantity4 = 1200000;
 
     /// <summary>
     /// Chip amounts for the social rewards. Each is credited through StatsController.
