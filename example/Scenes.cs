@@ -398,7 +398,9 @@ public static class Scenes
 		controller.conciseness = 0.2f;
 		controller.acrossStartX = startX;
 		controller.acrossStartMovingFarness = farness;
-		dragon.gameObject.AddComponent<ConstantMotion>().enabled = false;
+		var across = dragon.gameObject.AddComponent<ConstantMotion>();
+		across.local = true; // crosses the lanes of its road part
+		across.enabled = false;
 		return dragon;
 	}
 

@@ -110,10 +110,20 @@ public class ObstaclesController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Plans that type at that index; a null stripe picks a lane (the middle one for a full-width item).
+	/// Plans that type at that index, or places it at once when that part is already built; a null stripe picks a
+	/// lane (the middle one for a full-width item).
 	/// </summary>
 	public static void AddObstacleRequest(Obstacle.ObstacleType type, object stripe, int index)
 	{
+		foreach (Transform part in TerrainController.Instance.transform)
+		{
+			TerrainPart terrainPart = part.GetComponent<TerrainPart>();
+			if (terrainPart != null && part.gameObject.activeSelf && terrainPart.IndexNumber == index)
+			{
+				Instance.PlaceRequest(part, new ObstacleRequest { type = type, stripe = stripe });
+				return;
+			}
+		}
 		List<ObstacleRequest> planned;
 		if (!Instance.requests.TryGetValue(index, out planned))
 		{

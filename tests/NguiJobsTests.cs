@@ -30,7 +30,7 @@ public class NguiJobsTests
 		Assert.Equal(250, total_all.your_money);
 		Assert.Equal(900, total_all.your_highscore);
 
-		StartWithSdkMusicOff();
+		Play.Start(sdkMusic: false);
 		Assert.False(IAPTools.isCanPlaySound);
 		Assert.Equal(0f, AudioListener.volume);
 		Assert.True(Play.Heard("sound back_music 0"));
@@ -221,16 +221,5 @@ public class NguiJobsTests
 		var vectors = (System.Collections.Generic.Dictionary<string, Vector4>)typeof(Material)
 			.GetField("vectors", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(material);
 		return vectors["_QOffset"];
-	}
-
-	/// <summary>Play.Start with the billing SDK's music setting off before the first frame (Host.Start's reset turns it on).</summary>
-	internal static void StartWithSdkMusicOff()
-	{
-		Host.RealTime = false;
-		EngineHost.Reset(Path.Combine(Path.GetTempPath(), "runner-test-" + Guid.NewGuid().ToString("N") + ".prefs"), 7);
-		CmBillingAndroid.MusicEnabled = false;
-		Scenes.Register();
-		EngineHost.LoadScene(Scenes.NguiRoot);
-		Host.Frame();
 	}
 }

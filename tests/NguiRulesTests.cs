@@ -115,7 +115,7 @@ public class NguiRulesTests
 	[Fact]
 	public void MusicMutedAtLaunchShowsOffInTheSettingsAndTheToggleTurnsItUp()
 	{
-		NguiJobsTests.StartWithSdkMusicOff();
+		Play.Start(sdkMusic: false);
 		Assert.Equal(0f, total_all.instance.back_music_01.volume);
 		Play.Do("tap Panel_mainScreen.btn_setup");
 		Assert.True(Play.Shows("OFF"));

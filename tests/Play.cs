@@ -13,9 +13,10 @@ using Xunit;
 /// </summary>
 static class Play
 {
-	/// <summary>A fresh start: new save file (unless one is given), scenes built anew.</summary>
-	public static string Start(string scene = null, string prefs = null)
+	/// <summary>A fresh start: new save file (unless one is given), scenes built anew, the billing SDK's music setting.</summary>
+	public static string Start(string scene = null, string prefs = null, bool sdkMusic = true)
 	{
+		CMJLGame.CmBillingAndroid.MusicEnabled = sdkMusic;
 		prefs = prefs ?? Path.Combine(Path.GetTempPath(), "runner-test-" + Guid.NewGuid().ToString("N") + ".prefs");
 		Host.RealTime = false;
 		Host.Start(scene, prefs, 7);

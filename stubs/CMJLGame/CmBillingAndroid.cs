@@ -5,15 +5,10 @@ namespace CMJLGame
 {
 	public class CmBillingAndroid
 	{
-		/// <summary>The SDK's music setting, as IsMusicEnabled reports it; on by default.</summary>
+		/// <summary>The SDK's music setting, as IsMusicEnabled reports it; on by default (a host setting).</summary>
 		public static bool MusicEnabled = true;
 
 		static readonly CmBillingAndroid instance = new CmBillingAndroid();
-
-		internal static void Reset()
-		{
-			MusicEnabled = true;
-		}
 
 		public static CmBillingAndroid Instance { get { return instance; } }
 

@@ -53,7 +53,7 @@ namespace UnityEngine
 			AudioListener.volume = 1f;
 			RenderSettings.Reset();
 			GuiFrame.Begin(null); GuiFrame.Begin(null);
-			Social.Reset(); AndroidJavaObject.Reset(); FB.Reset(); CMJLGame.CmBillingAndroid.Reset();
+			Social.Reset(); AndroidJavaObject.Reset(); FB.Reset();
 		}
 
 		// ---- scenes ----
