@@ -217,6 +217,7 @@ public static class Program
 			}
 			Host.Frame();
 		}
+		PlayerPrefs.Save(); // as the player does when it closes
 		return 0;
 	}
 }

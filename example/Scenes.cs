@@ -253,6 +253,11 @@ public static class Scenes
 		Make("Audio").AddComponent<AudioController>().ButtonsSound = Clip("button");
 		Make("Stats").AddComponent<StatsController>();
 		Make("Input").AddComponent<InputController>();
+		// the fonts go to the menus' headers before the first menu starts
+		var fonts = Make("Fonts").AddComponent<FontsController>();
+		fonts.menuSkin = menuSkin;
+		fonts.inGameMenuSkin = inGameSkin;
+		fonts.optionsMenuSkin = Skin("DM_GUI_In-Game_Menu_Skin");
 
 		var root = Make("Menus");
 		var scene = root.AddComponent<SelectModeSceneController>();
@@ -281,10 +286,10 @@ public static class Scenes
 		stats.inGameSkin = inGameSkin;
 		stats.singleHeaderRect = new Rect(483, 150, 400, 50);
 		stats.singleTextRect = new Rect(0, 220, 600, 40);
-		stats.singleTextPadding = new Vector2(40, 45);
+		stats.singleTextPadding = new Vector2(340, 45); // the label ends left of the centre, the value starts right of it
 		stats.totalHeaderRect = new Rect(483, 400, 400, 50);
 		stats.totalTextRect = new Rect(0, 470, 600, 40);
-		stats.totalTextPadding = new Vector2(40, 45);
+		stats.totalTextPadding = new Vector2(340, 45);
 		stats.buttonBackRect = new Rect(583, 750, 200, 60);
 
 		// the scroll view's content is laid out in screen units, as the rest of the menu
@@ -349,10 +354,6 @@ public static class Scenes
 		location.noBordersSkin = Skin("DM_GUI_In-Game_Menu_Skin");
 		location.buttonBackground = Tex("location_button");
 
-		var fonts = Make("Fonts").AddComponent<FontsController>();
-		fonts.menuSkin = menuSkin;
-		fonts.inGameMenuSkin = inGameSkin;
-		fonts.optionsMenuSkin = Skin("DM_GUI_In-Game_Menu_Skin");
 	}
 
 	// ---- 1: the run ----
