@@ -62,6 +62,8 @@ public class Panel_pause : MonoBehaviour {
 	
 	void handle_btn_mainMenu(){
 		this.gameObject.SetActive(false);
+		GameController.Unpause();
+		Time.timeScale = 1f;
 		
 		total_all.instance.handle_back_to_MainScreen_02();
 	}

@@ -1380,6 +1380,7 @@ public class PersonController : MonoBehaviour
         if (rebirth) return;
 
         rebirth = true;
+        blink.Blinking = true;
         RefreshAlcohol();
         smashed = false;
         alcoholIsOver = false;
@@ -1389,6 +1390,7 @@ public class PersonController : MonoBehaviour
         waiter.OnEnd += delegate()
         {
             rebirth = false;
+            blink.Blinking = false;
         };
     }
 

@@ -87,6 +87,10 @@ public class NguiJobsTests
 		Assert.False(Play.Shows("Panel_pause"));
 		Play.Do("wait 0.2");
 		Assert.Null(EngineHost.Find("GameController"));
+		float time = Time.time, alpha = EngineHost.Find("btn_startGame").GetComponent<UISprite>().alpha;
+		Play.Do("wait 0.2");
+		Assert.True(Time.time > time);
+		Assert.NotEqual(alpha, EngineHost.Find("btn_startGame").GetComponent<UISprite>().alpha);
 	}
 
 	[Fact]

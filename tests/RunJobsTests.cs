@@ -468,16 +468,14 @@ public class RunJobsTests
 		Assert.Equal(1, holder.childCount);
 		Assert.Equal("HoverBoardAnimation(Clone)", Model().name);
 
-		var blink = holder.GetComponent<BlinkingRenderer>();
 		var body = PersonController.Instance.CharacterRenderer;
-		blink.Blinking = true;
-		Play.Do("wait 0.3");
-		Assert.False(body.enabled);
-		Play.Do("wait 0.25");
-		Assert.True(body.enabled);
-		Play.Do("wait 0.25");
-		Assert.False(body.enabled);
-		blink.Blinking = false;
-		Assert.True(body.enabled);
+		var hit = Place(Obstacle.ObstacleType.Obstacle, 3, 0);
+		Approach(hit, -6);
+		Assert.Equal(1, PersonController.Lives);
+		var seen = new HashSet<bool>();
+		for (int i = 0; i < 60; i++) { Host.Frame(); seen.Add(body.enabled); }
+		Assert.Equal(2, seen.Count);
+		Play.Do("wait 4");
+		for (int i = 0; i < 60; i++) { Host.Frame(); Assert.True(body.enabled); }
 	}
 }
