@@ -391,7 +391,7 @@ public static class Scenes
 		var dragon = Prefab(holder, type, width, avoid, Obstacle.ObstaclePosition.CharacterLevel, 0.5f, 16f);
 		var body = Make("Dragon", Make("ModelHolder", dragon.gameObject));
 		for (int i = 1; i <= 4; i++) Model(string.Format("Bone{0:00}", i), body, new Vector3(0, 0, -3 * (i - 1)), new Vector3(3, 3, 3));
-		Trigger(dragon.gameObject, new Vector3(0, 0, -4.5f), new Vector3(5, 5, 12));
+		Trigger(dragon.gameObject, new Vector3(0, 0, -4.5f), new Vector3(5, 16, 12));
 		var controller = dragon.gameObject.AddComponent<DragonController>();
 		controller.bonesCount = 4;
 		controller.amplitude = 1f;
@@ -449,21 +449,21 @@ public static class Scenes
 		var obstacles = new List<Obstacle>();
 		var plain = Prefab(prefabs, Obstacle.ObstacleType.Obstacle, Obstacle.ObstacleWidth.OneStripe, Obstacle.ObstacleAvoidWay.Aside, Obstacle.ObstaclePosition.CharacterLevel, 2f);
 		Model("Model", plain.gameObject, Vector3.zero, new Vector3(6, 6, 2));
-		Trigger(plain.gameObject, Vector3.zero, new Vector3(6, 6, 2));
+		Trigger(plain.gameObject, Vector3.zero, new Vector3(6, 16, 2));
 		obstacles.Add(plain);
 
 		var arc = Prefab(prefabs, Obstacle.ObstacleType.Arc, Obstacle.ObstacleWidth.AllStripes, Obstacle.ObstacleAvoidWay.Aside, Obstacle.ObstaclePosition.CharacterLevel, 1f);
 		var arcHolder = Make("ModelHolder", arc.gameObject);
 		for (int i = 1; i <= 3; i++)
 		{
-			Trigger(Model("box" + i, arcHolder, new Vector3((i - 2) * 9.5f, 0, 0), new Vector3(6, 6, 2)), Vector3.zero, new Vector3(6, 6, 2));
+			Trigger(Model("box" + i, arcHolder, new Vector3((i - 2) * 9.5f, 0, 0), new Vector3(6, 6, 2)), Vector3.zero, new Vector3(6, 16, 2));
 			Model("plane0" + i, arcHolder, new Vector3((i - 2) * 9.5f, 4, 0), new Vector3(9.5f, 0.5f, 2));
 		}
 		obstacles.Add(arc);
 
 		obstacles.Add(Dragon(prefabs, Obstacle.ObstacleType.Dragon, Obstacle.ObstacleWidth.OneStripe, Obstacle.ObstacleAvoidWay.Aside, 0f, 0f));
-		obstacles.Add(Dragon(prefabs, Obstacle.ObstacleType.DragonRight, Obstacle.ObstacleWidth.AllStripes, Obstacle.ObstacleAvoidWay.UpDown, 30f, 120f));
-		obstacles.Add(Dragon(prefabs, Obstacle.ObstacleType.DragonLeft, Obstacle.ObstacleWidth.AllStripes, Obstacle.ObstacleAvoidWay.UpDown, -30f, 120f));
+		obstacles.Add(Dragon(prefabs, Obstacle.ObstacleType.DragonRight, Obstacle.ObstacleWidth.AllStripes, Obstacle.ObstacleAvoidWay.UpDown, 30f, 80f));
+		obstacles.Add(Dragon(prefabs, Obstacle.ObstacleType.DragonLeft, Obstacle.ObstacleWidth.AllStripes, Obstacle.ObstacleAvoidWay.UpDown, -30f, 80f));
 
 		obstacles.Add(Pickup(prefabs, Obstacle.ObstacleType.Portal, 1f));
 
@@ -484,7 +484,7 @@ public static class Scenes
 
 		var bridge = Prefab(prefabs, Obstacle.ObstacleType.Bridge, Obstacle.ObstacleWidth.AllStripes, Obstacle.ObstacleAvoidWay.Up, Obstacle.ObstaclePosition.CharacterLevel, 1f, 16f);
 		Model("Model", bridge.gameObject, Vector3.zero, new Vector3(30, 6, 4));
-		Trigger(bridge.gameObject, Vector3.zero, new Vector3(30, 6, 4));
+		Trigger(bridge.gameObject, Vector3.zero, new Vector3(30, 16, 4));
 		obstacles.Add(bridge);
 
 		obstacles.Add(Pickup(prefabs, Obstacle.ObstacleType.WineBooster, 1f));
@@ -492,7 +492,7 @@ public static class Scenes
 
 		var lanterns = Prefab(prefabs, Obstacle.ObstacleType.ArcLanterns, Obstacle.ObstacleWidth.AllStripes, Obstacle.ObstacleAvoidWay.Down, Obstacle.ObstaclePosition.CharacterLevel, 1f);
 		Model("Model", lanterns.gameObject, Vector3.zero, new Vector3(30, 4, 2));
-		Trigger(lanterns.gameObject, Vector3.zero, new Vector3(30, 4, 2));
+		Trigger(lanterns.gameObject, Vector3.zero, new Vector3(30, 16, 2));
 		obstacles.Add(lanterns);
 
 		// the fire stands on the road; its burnt plane is put at the environment's road height
@@ -500,7 +500,7 @@ public static class Scenes
 		var fireHolder = Make("ModelHolder", fire.gameObject);
 		Model("Flames", fireHolder, new Vector3(0, 8, 0), new Vector3(5, 16, 4));
 		Model("BurntPlane", fireHolder, new Vector3(0, 0.5f, 0), new Vector3(8, 0.1f, 8));
-		Trigger(fire.gameObject, new Vector3(0, 8, 0), new Vector3(5, 16, 4));
+		Trigger(fire.gameObject, new Vector3(0, 8, 0), new Vector3(5, 24, 4));
 		fire.gameObject.AddComponent<DragonsFireController>();
 		obstacles.Add(fire);
 
@@ -512,7 +512,7 @@ public static class Scenes
 		{
 			var part = Prefab(prefabs, side, Obstacle.ObstacleWidth.OneStripe, Obstacle.ObstacleAvoidWay.Aside, Obstacle.ObstaclePosition.CharacterLevel, 0.5f);
 			Model("Model", part.gameObject, Vector3.zero, new Vector3(6, 8, 2));
-			Trigger(part.gameObject, Vector3.zero, new Vector3(6, 8, 2));
+			Trigger(part.gameObject, Vector3.zero, new Vector3(6, 16, 2));
 			obstacles.Add(part);
 		}
 

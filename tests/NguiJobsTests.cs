@@ -159,8 +159,8 @@ public class NguiJobsTests
 		Assert.Equal(1, PlayerPrefs.GetInt("_your_invincible_Sum"));
 		Assert.Equal(1, PlayerPrefs.GetInt("_your_fly_Sum"));
 		Assert.Equal(1, PlayerPrefs.GetInt("_your_superWave_Sum"));
-		Assert.Equal(3, EngineHost.Shown.Count(line => line == "x1"));
-		Assert.Contains("50", EngineHost.Shown);
+		Assert.Equal(3, EngineHost.Shown.Count(line => line.EndsWith(": x1")));
+		Assert.Contains("label_money: 50", EngineHost.Shown);
 
 		Play.Do("tap Panel_shop.btn_buy_money money_3");
 		Assert.True(Play.Shows("Panel_buying"));

@@ -93,9 +93,9 @@ public class RunJobsTests
 		var stats = StatsController.Instance;
 		int score = stats.Score, bottles = stats.BottlesCount;
 		Host.Frame();
-		Assert.Contains(score.ToString("N0"), EngineHost.Shown);
-		Assert.Contains(stats.Multiplier + "x", EngineHost.Shown);
-		Assert.Contains(bottles.ToString(), EngineHost.Shown);
+		Assert.Contains("ScoreText: " + score.ToString("N0"), EngineHost.Shown);
+		Assert.Contains("MultiplierText: " + stats.Multiplier + "x", EngineHost.Shown);
+		Assert.Contains("BottlesText: " + bottles, EngineHost.Shown);
 		Assert.Equal(score.ToString(), EngineHost.Find("label_score").GetComponent<UILabel>().text);
 	}
 
@@ -105,6 +105,7 @@ public class RunJobsTests
 	public void SwipesChangeLaneJumpAndDuckAndTheAvoidWayDecidesWhatTheyClear()
 	{
 		Play.Start();
+		PlayerPrefs.SetInt("HoverBoardIsBought", 1);
 		Play.StartRun();
 		var runner = PersonController.Instance;
 		Play.Do("swipe left");
@@ -138,7 +139,14 @@ public class RunJobsTests
 		Approach(low, 9);
 		Play.Do("swipe down");
 		Approach(low, -6);
-		Assert.True(PersonController.stopped, "a duck does not clear a bridge");
+		Assert.Equal(1, PersonController.Lives);	// a duck does not clear a bridge
+		Play.Do("wait 4");
+
+		var aside = Place(Obstacle.ObstacleType.Obstacle, 4, runner.CurrentStripe);
+		Approach(aside, 15);
+		Play.Do("swipe up");
+		Approach(aside, -6);
+		Assert.True(PersonController.stopped, "a jump does not clear a one-lane obstacle");
 	}
 
 	// ---- 5 ----
@@ -280,8 +288,8 @@ public class RunJobsTests
 		Play.Do("wait 0.1");
 		Assert.True(Play.Shows("Panel_result"));
 		Assert.False(Play.Shows("Panel_gameBtn"));
-		Assert.Contains("分数: " + score, EngineHost.Shown);
-		Assert.Contains("历史最好分数: " + score, EngineHost.Shown);
+		Assert.Contains("label_currentScore: 分数: " + score, EngineHost.Shown);
+		Assert.Contains("label_bestScore: 历史最好分数: " + score, EngineHost.Shown);
 		Assert.Equal(score, PlayerPrefs.GetInt("ann_your_highscore"));
 		Assert.Equal(0, PlayerPrefs.GetInt("_your_highscore"));
 		Assert.Equal(score, PlayerPrefs.GetInt("HighestScore"));
@@ -408,7 +416,11 @@ public class RunJobsTests
 	public void DragonsUndulateInTheirLaneCrossingDragonsWaitForTheRunnerAndFireSitsOnTheRoad()
 	{
 		Play.Start();
+		PlayerPrefs.SetInt("HoverBoardIsBought", 1);
 		Play.StartRun();
+		// the town's road and the mountains' (parts 80 to 119 of the scene's environments)
+		ObstaclesController.AddObstacleRequest(Obstacle.ObstacleType.DragonsFire, 0, 70);
+		ObstaclesController.AddObstacleRequest(Obstacle.ObstacleType.DragonsFire, 0, 90);
 		var dragon = Place(Obstacle.ObstacleType.Dragon, 12, 1);
 		var crossing = Place(Obstacle.ObstacleType.DragonRight, 30, 0);
 		Vector3 crossingAt = crossing.transform.position;
@@ -426,14 +438,14 @@ public class RunJobsTests
 
 		Assert.False(crossing.GetComponent<ConstantMotion>().enabled);
 		Assert.Equal(0f, Vector3.Distance(crossingAt, crossing.transform.position), 3);
-		Approach(crossing, 100);
+		Approach(crossing, 70);
 		Play.Do("wait 0.5");
 		Assert.True(crossing.GetComponent<ConstantMotion>().enabled);
 		Assert.True(Vector3.Distance(crossingAt, crossing.transform.position) > 3, "crossing");
+		Approach(crossing, -6);
+		Assert.Equal(1, PersonController.Lives);	// it reached the runner's lane
+		Play.Do("wait 4");
 
-		// the town's road and the mountains' (parts 80 to 119 of the scene's environments)
-		ObstaclesController.AddObstacleRequest(Obstacle.ObstacleType.DragonsFire, 0, 70);
-		ObstaclesController.AddObstacleRequest(Obstacle.ObstacleType.DragonsFire, 0, 90);
 		for (int i = 0; i < 900 && Part(90) == null; i++) Host.Frame();
 		Assert.Equal(0.5f, BurntPlaneHeight(Part(70)), 3);
 		Assert.Equal(2.35f, BurntPlaneHeight(Part(90)), 3);

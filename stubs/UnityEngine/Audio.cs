@@ -1,5 +1,5 @@
 // Stand-in for Unity's engine: audio (AudioClip, AudioSource, AudioListener). Nothing is heard; each sound
-// played goes to the host's notes as "sound <clip name> <volume>".
+// played goes to the host's notes as "sound <clip name> <volume heard>".
 using System.Globalization;
 
 namespace UnityEngine
@@ -24,7 +24,7 @@ namespace UnityEngine
 		static void Played(AudioClip clip, float volume)
 		{
 			if (clip == null) return;
-			EngineHost.Note("sound " + clip.name + " " + volume.ToString(CultureInfo.InvariantCulture));
+			EngineHost.Note("sound " + clip.name + " " + (volume * AudioListener.volume).ToString(CultureInfo.InvariantCulture));
 		}
 	}
 

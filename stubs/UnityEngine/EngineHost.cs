@@ -137,7 +137,7 @@ namespace UnityEngine
 					var s = c as IShown;
 					if (s == null || (c is Behaviour && !((Behaviour)c).enabled)) continue;
 					string text = s.ShownText;
-					if (!string.IsNullOrEmpty(text)) shown.Add(text);
+					if (!string.IsNullOrEmpty(text)) shown.Add(go.objName + ": " + text);
 				}
 			}
 			shown.AddRange(GuiFrame.Lines);
