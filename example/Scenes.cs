@@ -130,10 +130,6 @@ public static class Scenes
 		Label("label_score", topLeft).gameObject.AddComponent<update_label_tp_01>().use_type = 102;
 		Label("label_bottles", topLeft).gameObject.AddComponent<update_label_tp_01>().use_type = 101;
 		for (int i = 0; i < 4; i++) gameScript.item_show_position[i] = Make("item_pos_" + i, topRight, new Vector3(0, -40 * i, 0)).transform;
-		gameScript.sign_of_Magnet = Inactive(Sprite("sign_of_Magnet", topRight));
-		gameScript.sign_of_Sprint = Inactive(Sprite("sign_of_Sprint", topRight));
-		gameScript.sign_of_JumpDouble = Inactive(Sprite("sign_of_JumpDouble", topRight));
-		gameScript.sign_of_Multiply = Inactive(Sprite("sign_of_Multiply", topRight));
 		LabelB("label_invincible", Sprite("btn_invincible", gameBtn), 21);
 		LabelB("label_superWave", Sprite("btn_superWave", gameBtn), 23);
 		Sprite("btn_toggle_Camera", gameBtn);
@@ -635,18 +631,9 @@ public static class Scenes
 		uiScript.pauseMenuLeftTextRect = new Rect(300, 250, 250, 40);
 		uiScript.pauseMenuRightTextRect = new Rect(580, 250, 250, 40);
 		uiScript.pauseMenuTextPadding = 45f;
-		uiScript.deathScreenTextRect = new Rect(383, 100, 600, 60);
-		uiScript.deathScreenScoreRect = new Rect(383, 170, 600, 60);
-		uiScript.deathScreenLeftTextRect = new Rect(300, 250, 250, 40);
-		uiScript.deathScreenRightTextRect = new Rect(580, 250, 250, 40);
-		uiScript.deathScreenTextPadding = 45f;
 		uiScript.buttonsPaddingY = 80f;
 		uiScript.buttonsSize = new Vector2(250, 60);
 		uiScript.pauseButtonsPos = new Vector2(900, 250);
-		uiScript.deathScreenTwitterRect = new Rect(900, 600, 80, 80);
-		uiScript.deathScreenFacebookRect = new Rect(1000, 600, 80, 80);
-		uiScript.deathScreenTwitterButton = Tex("twitter-share");
-		uiScript.deathScreenFacebookButton = Tex("facebook-share");
 
 		// the runner: root moving along the road, the person in it, the model holder, cameras and effects
 		var runner = Make("Runner");

@@ -13,7 +13,6 @@ namespace UnityEngine
 		public static int ScreenWidth = 960, ScreenHeight = 640;
 		public static RuntimePlatform Platform = RuntimePlatform.Android;
 		public static float FrameTime = 1f / 30f;
-		public static Vector3 Acceleration;
 
 		public interface IShown { string ShownText { get; } }
 
@@ -118,12 +117,6 @@ namespace UnityEngine
 			DestroyDue();
 		}
 
-		public static void Run(float seconds)
-		{
-			int n = (int)Math.Ceiling(seconds / FrameTime - 1e-4);
-			for (int i = 0; i < n; i++) Step();
-		}
-
 		static void Record()
 		{
 			shown.Clear();
@@ -156,7 +149,6 @@ namespace UnityEngine
 			return true;
 		}
 		public static void PressKey(KeyCode key) { Input.QueueKey(key); }
-		public static void SetAxis(string name, float value) { Input.axes[name] = value; }
 
 		// ---- services for other stand-ins ----
 		public static GameObject Find(string name)
@@ -358,37 +350,28 @@ namespace UnityEngine
 		// runs the coroutine to its next yield and notes what it waits for
 		internal static void Advance(Coroutine co)
 		{
-			while (true)
+			bool more;
+			try { more = co.routine.MoveNext(); }
+			catch (Exception ex)
 			{
-				var top = co.stack.Peek();
-				bool more;
-				try { more = top.MoveNext(); }
-				catch (Exception ex)
-				{
-					Console.Error.WriteLine("[engine] " + ex.GetType().Name + " in coroutine of " + co.owner.GetType().Name + ": " + ex.Message + "\n" + ex.StackTrace);
-					co.done = true;
-					return;
-				}
-				if (!more)
-				{
-					co.stack.Pop();
-					if (co.stack.Count > 0) continue;
-					co.done = true;
-					// a coroutine waiting for this one goes on at once
-					foreach (var w in coroutines.ToArray())
-						if (w.waitFor == co && !w.done && Alive(w)) { w.waitFor = null; Advance(w); }
-					return;
-				}
-				object y = top.Current;
-				var nested = y as IEnumerator;
-				if (nested != null) { co.stack.Push(nested); continue; }
-				co.resumeFrame = frame + 1;
-				co.resumeTime = 0f;
-				if (y is WaitForSeconds) co.resumeTime = time + ((WaitForSeconds)y).seconds;
-				else if (y is WaitForEndOfFrame) co.endOfFrame = true;
-				else if (y is Coroutine) co.waitFor = (Coroutine)y;
+				Console.Error.WriteLine("[engine] " + ex.GetType().Name + " in coroutine of " + co.owner.GetType().Name + ": " + ex.Message + "\n" + ex.StackTrace);
+				co.done = true;
 				return;
 			}
+			if (!more)
+			{
+				co.done = true;
+				// a coroutine waiting for this one goes on at once
+				foreach (var w in coroutines.ToArray())
+					if (w.waitFor == co && !w.done && Alive(w)) { w.waitFor = null; Advance(w); }
+				return;
+			}
+			object y = co.routine.Current;
+			co.resumeFrame = frame + 1;
+			co.resumeTime = 0f;
+			if (y is WaitForSeconds) co.resumeTime = time + ((WaitForSeconds)y).seconds;
+			else if (y is WaitForEndOfFrame) co.endOfFrame = true;
+			else if (y is Coroutine) co.waitFor = (Coroutine)y;
 		}
 	}
 }

@@ -53,10 +53,9 @@ namespace UnityEngine
 	{
 		static GUISkin currentSkin;
 		public static GUISkin skin { get { return currentSkin ?? (currentSkin = new GUISkin()); } set { currentSkin = value; } }
-		public static Color color = Color.white, backgroundColor = Color.white, contentColor = Color.white;
+		public static Color color = Color.white, backgroundColor = Color.white;
 		public static int depth;
 
-		public static void Label(Rect position, string text) { GuiFrame.Draw("label", position, text, null); }
 		public static void Label(Rect position, string text, GUIStyle style) { GuiFrame.Draw("label", position, text, null); }
 		public static void Label(Rect position, Texture image) { GuiFrame.Draw("label", position, null, image); }
 		public static void Label(Rect position, Texture image, GUIStyle style) { GuiFrame.Draw("label", position, null, image); }
@@ -71,13 +70,8 @@ namespace UnityEngine
 			return GuiFrame.Control("button", position, text, null);
 		}
 		public static bool Button(Rect position, Texture image) { return GuiFrame.Control("button", position, null, image); }
-		public static bool Button(Rect position, Texture image, GUIStyle style) { return GuiFrame.Control("button", position, null, image); }
 
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
-		{
-			return GuiFrame.Slider(position, value, leftValue, rightValue);
-		}
-		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue, GUIStyle slider, GUIStyle thumb)
 		{
 			return GuiFrame.Slider(position, value, leftValue, rightValue);
 		}

@@ -1,5 +1,6 @@
 // Stand-in for Unity's engine: Input as on a phone. The host's touch events (screen coordinates, y up) become one
-// finger, applied one event per frame; the mouse mirrors that finger; keys, axes and acceleration come from the host.
+// finger, applied one event per frame; the mouse mirrors that finger; keys come from the host; axes and
+// acceleration stay at rest.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -38,13 +39,11 @@ namespace UnityEngine
 		static Touch finger;
 		static Vector3 mouse;
 		static Gyroscope gyroscope = new Gyroscope();
-		internal static Dictionary<string, float> axes = new Dictionary<string, float>();
 
 		internal static void Reset()
 		{
-			events.Clear(); pendingKeys.Clear(); keysDown.Clear(); axes.Clear();
+			events.Clear(); pendingKeys.Clear(); keysDown.Clear();
 			down = false; finger = new Touch(); mouse = Vector3.zero;
-			EngineHost.Acceleration = Vector3.zero;
 		}
 
 		internal static void Queue(TouchPhase phase, Vector2 pos) { events.Enqueue(new KeyValuePair<TouchPhase, Vector2>(phase, pos)); }
@@ -77,10 +76,10 @@ namespace UnityEngine
 
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
 
-		public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0f; }
+		public static float GetAxis(string axisName) { return 0f; }
 		public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
 
-		public static Vector3 acceleration { get { return EngineHost.Acceleration; } }
+		public static Vector3 acceleration { get { return Vector3.zero; } }
 		public static Gyroscope gyro { get { return gyroscope; } }
 	}
 }

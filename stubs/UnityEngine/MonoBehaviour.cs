@@ -1,6 +1,5 @@
 // Stand-in for Unity's engine: MonoBehaviour (the game's scripts) and coroutines with their yield instructions.
 using System.Collections;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -17,8 +16,7 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
 				return null;
 			}
-			var co = new Coroutine { owner = this };
-			co.stack.Push(routine);
+			var co = new Coroutine { owner = this, routine = routine };
 			EngineHost.coroutines.Add(co);
 			EngineHost.Advance(co);
 			return co;
@@ -30,7 +28,7 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
-		internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal IEnumerator routine;
 		internal bool done, endOfFrame;
 		internal int resumeFrame;
 		internal float resumeTime;

@@ -19,15 +19,5 @@ namespace UnityEngine
 
 		// max excluded; min when equal; (max..min] when max < min, as in Unity
 		public static int Range(int min, int max) { return max == min ? min : max > min ? rng.Next(min, max) : rng.Next(max + 1, min + 1); }
-
-		public static Vector3 insideUnitSphere
-		{
-			get
-			{
-				Vector3 p;
-				do p = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f)); while (p.sqrMagnitude > 1f);
-				return p;
-			}
-		}
 	}
 }
