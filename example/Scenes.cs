@@ -381,13 +381,26 @@ public static class Scenes
 		return pickup;
 	}
 
+	// the trigger of what blocks the road reaches from below the ducking runner (-4) to above the jumping one (+5)
+	const float BlockingHeight = 16f;
+
+	// something that blocks the road: its model, and a trigger as wide and deep as the model
+	static Obstacle Blocking(GameObject holder, Obstacle.ObstacleType type, Obstacle.ObstacleWidth width,
+		Obstacle.ObstacleAvoidWay avoid, float frequency, Vector3 size, float length = 8f)
+	{
+		var obstacle = Prefab(holder, type, width, avoid, Obstacle.ObstaclePosition.CharacterLevel, frequency, length);
+		Model("Model", obstacle.gameObject, Vector3.zero, size);
+		Trigger(obstacle.gameObject, Vector3.zero, new Vector3(size.x, BlockingHeight, size.z));
+		return obstacle;
+	}
+
 	static Obstacle Dragon(GameObject holder, Obstacle.ObstacleType type, Obstacle.ObstacleWidth width,
 		Obstacle.ObstacleAvoidWay avoid, float startX, float farness)
 	{
 		var dragon = Prefab(holder, type, width, avoid, Obstacle.ObstaclePosition.CharacterLevel, 0.5f, 16f);
 		var body = Make("Dragon", Make("ModelHolder", dragon.gameObject));
 		for (int i = 1; i <= 4; i++) Model(string.Format("Bone{0:00}", i), body, new Vector3(0, 0, -3 * (i - 1)), new Vector3(3, 3, 3));
-		Trigger(dragon.gameObject, new Vector3(0, 0, -4.5f), new Vector3(5, 16, 12));
+		Trigger(dragon.gameObject, new Vector3(0, 0, -4.5f), new Vector3(5, BlockingHeight, 12));
 		var controller = dragon.gameObject.AddComponent<DragonController>();
 		controller.bonesCount = 4;
 		controller.amplitude = 1f;
@@ -443,16 +456,13 @@ public static class Scenes
 		var prefabs = Inactive(Make("Prefabs"));
 
 		var obstacles = new List<Obstacle>();
-		var plain = Prefab(prefabs, Obstacle.ObstacleType.Obstacle, Obstacle.ObstacleWidth.OneStripe, Obstacle.ObstacleAvoidWay.Aside, Obstacle.ObstaclePosition.CharacterLevel, 2f);
-		Model("Model", plain.gameObject, Vector3.zero, new Vector3(6, 6, 2));
-		Trigger(plain.gameObject, Vector3.zero, new Vector3(6, 16, 2));
-		obstacles.Add(plain);
+		obstacles.Add(Blocking(prefabs, Obstacle.ObstacleType.Obstacle, Obstacle.ObstacleWidth.OneStripe, Obstacle.ObstacleAvoidWay.Aside, 2f, new Vector3(6, 6, 2)));
 
 		var arc = Prefab(prefabs, Obstacle.ObstacleType.Arc, Obstacle.ObstacleWidth.AllStripes, Obstacle.ObstacleAvoidWay.Aside, Obstacle.ObstaclePosition.CharacterLevel, 1f);
 		var arcHolder = Make("ModelHolder", arc.gameObject);
 		for (int i = 1; i <= 3; i++)
 		{
-			Trigger(Model("box" + i, arcHolder, new Vector3((i - 2) * 9.5f, 0, 0), new Vector3(6, 6, 2)), Vector3.zero, new Vector3(6, 16, 2));
+			Trigger(Model("box" + i, arcHolder, new Vector3((i - 2) * 9.5f, 0, 0), new Vector3(6, 6, 2)), Vector3.zero, new Vector3(6, BlockingHeight, 2));
 			Model("plane0" + i, arcHolder, new Vector3((i - 2) * 9.5f, 4, 0), new Vector3(9.5f, 0.5f, 2));
 		}
 		obstacles.Add(arc);
@@ -478,18 +488,12 @@ public static class Scenes
 		Model("Model", bonus.gameObject, Vector3.zero, new Vector3(2, 2, 2));
 		obstacles.Add(bonus);
 
-		var bridge = Prefab(prefabs, Obstacle.ObstacleType.Bridge, Obstacle.ObstacleWidth.AllStripes, Obstacle.ObstacleAvoidWay.Up, Obstacle.ObstaclePosition.CharacterLevel, 1f, 16f);
-		Model("Model", bridge.gameObject, Vector3.zero, new Vector3(30, 6, 4));
-		Trigger(bridge.gameObject, Vector3.zero, new Vector3(30, 16, 4));
-		obstacles.Add(bridge);
+		obstacles.Add(Blocking(prefabs, Obstacle.ObstacleType.Bridge, Obstacle.ObstacleWidth.AllStripes, Obstacle.ObstacleAvoidWay.Up, 1f, new Vector3(30, 6, 4), 16f));
 
 		obstacles.Add(Pickup(prefabs, Obstacle.ObstacleType.WineBooster, 1f));
 		obstacles.Add(Pickup(prefabs, Obstacle.ObstacleType.GoldenStaff, 1f));
 
-		var lanterns = Prefab(prefabs, Obstacle.ObstacleType.ArcLanterns, Obstacle.ObstacleWidth.AllStripes, Obstacle.ObstacleAvoidWay.Down, Obstacle.ObstaclePosition.CharacterLevel, 1f);
-		Model("Model", lanterns.gameObject, Vector3.zero, new Vector3(30, 4, 2));
-		Trigger(lanterns.gameObject, Vector3.zero, new Vector3(30, 16, 2));
-		obstacles.Add(lanterns);
+		obstacles.Add(Blocking(prefabs, Obstacle.ObstacleType.ArcLanterns, Obstacle.ObstacleWidth.AllStripes, Obstacle.ObstacleAvoidWay.Down, 1f, new Vector3(30, 4, 2)));
 
 		// the fire stands on the road; its burnt plane is put at the environment's road height
 		var fire = Prefab(prefabs, Obstacle.ObstacleType.DragonsFire, Obstacle.ObstacleWidth.OneStripe, Obstacle.ObstacleAvoidWay.Aside, Obstacle.ObstaclePosition.OnGround, 1f);
@@ -505,12 +509,7 @@ public static class Scenes
 		obstacles.Add(portalEnd);
 
 		foreach (var side in new[] { Obstacle.ObstacleType.ArcLeft, Obstacle.ObstacleType.ArcMiddle, Obstacle.ObstacleType.ArcRight })
-		{
-			var part = Prefab(prefabs, side, Obstacle.ObstacleWidth.OneStripe, Obstacle.ObstacleAvoidWay.Aside, Obstacle.ObstaclePosition.CharacterLevel, 0.5f);
-			Model("Model", part.gameObject, Vector3.zero, new Vector3(6, 8, 2));
-			Trigger(part.gameObject, Vector3.zero, new Vector3(6, 16, 2));
-			obstacles.Add(part);
-		}
+			obstacles.Add(Blocking(prefabs, side, Obstacle.ObstacleWidth.OneStripe, Obstacle.ObstacleAvoidWay.Aside, 0.5f, new Vector3(6, 8, 2)));
 
 		var dragonModel = MakeCharacter(prefabs, "TheFatDragonAnimation");
 		var hoverBoard = MakeCharacter(prefabs, "HoverBoardAnimation");

@@ -164,10 +164,7 @@ public class MenuJobsTests
 		PlayerPrefs.SetInt("SurvivalModeIsBought", 1);
 		Play.Do("press Play");
 		Assert.False(Play.Shows("button [lock]"));
-		Play.Do("swipe left");
-		Play.Do("wait 0.3");
-		Click(Line("button [location_survival]"));
-		Play.Do("wait 0.1");
+		PickSurvival();
 		Assert.True(GameController.Instance != null && GameController.IsSurvival);
 		Play.UntilRunning();
 		Assert.Equal("skybox_survival", RenderSettings.skybox.name);
@@ -230,6 +227,15 @@ public class MenuJobsTests
 	internal static void Click(Rect r)
 	{
 		Play.Do(string.Format(CultureInfo.InvariantCulture, "click {0} {1}", r.center.x, r.center.y));
+	}
+
+	/// <summary>On the location screen: the survival location, one swipe left, chosen.</summary>
+	internal static void PickSurvival()
+	{
+		Play.Do("swipe left");
+		Play.Do("wait 0.3");
+		Click(Line("button [location_survival]"));
+		Play.Do("wait 0.1");
 	}
 
 	// the Get Gems rows are kept in BottlesMenuController's private BottlesButton.Instance

@@ -64,10 +64,7 @@ public class MenuRulesTests
 	{
 		StartWith("TotalBottles", 50000);
 		Play.Do("press Play");
-		Play.Do("swipe left");
-		Play.Do("wait 0.3");
-		Click(Line("button [location_survival]"));
-		Play.Do("wait 0.1");
+		PickSurvival();
 		Assert.False(PlayerPrefs.HasKey("GameMode"));
 		Assert.True(Play.Shows("Location") && Play.Shows("button [lock]"));
 
@@ -82,10 +79,7 @@ public class MenuRulesTests
 		Play.Do("press Back");
 		Play.Do("press Play");
 		Assert.False(Play.Shows("button [lock]"));
-		Play.Do("swipe left");
-		Play.Do("wait 0.3");
-		Click(Line("button [location_survival]"));
-		Play.Do("wait 0.1");
+		PickSurvival();
 		Assert.Equal(1, PlayerPrefs.GetInt("GameMode"));
 		Assert.True(GameController.Instance != null && GameController.IsSurvival);
 	}
