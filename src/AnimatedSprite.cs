@@ -86,9 +86,9 @@ public class AnimatedSprite : MonoBehaviour
         if (reversed)
             index = data.totalCells - index - 1;
 
-        // Stopping waits until the cell after the last one comes around, so the final cell stays
-        // on screen for a full frame.
-        if (index == 0 && stopAnimation)
+        // Stopping waits until the cell after the last one comes around (the first cell, or the
+        // last one when reversed), so the final cell stays on screen for a full frame.
+        if (index == (reversed ? data.totalCells - 1 : 0) && stopAnimation)
         {
             animate = false;
             stopAnimation = false;

@@ -23,7 +23,6 @@ public class BlinkingRenderer : MonoBehaviour {
 	}
 	// Use this for initialization
 	void Start () {
-		blinking = false;
 	}
 
 	// Update is called once per frame

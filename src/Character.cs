@@ -33,8 +33,8 @@ public class Character : MonoBehaviour
 						// per frame until nextBlinkSwitchTime passes Time.time.
 						nextBlinkSwitchTime += blinkingPeriod;
 						CharacterRenderer.enabled = !CharacterRenderer.enabled;
-						if (transform.FindChild("InnerHolder") != null && transform.FindChild("InnerHolder").FindChild("dragon_characters_animation") != null && transform.FindChild("InnerHolder").FindChild("dragon_characters_animation").FindChild("Object22") != null)
-								transform.FindChild("InnerHolder").FindChild("dragon_characters_animation").FindChild("Object22").renderer.enabled = !transform.FindChild("InnerHolder").FindChild("dragon_characters_animation").FindChild("Object22").renderer.enabled;
+						if (transform.FindChild("ModelHolder") != null && transform.FindChild("ModelHolder").FindChild("dragon_characters_animation") != null && transform.FindChild("ModelHolder").FindChild("dragon_characters_animation").FindChild("Object22") != null)
+								transform.FindChild("ModelHolder").FindChild("dragon_characters_animation").FindChild("Object22").renderer.enabled = !transform.FindChild("ModelHolder").FindChild("dragon_characters_animation").FindChild("Object22").renderer.enabled;
 				}
 		}
 
@@ -47,7 +47,7 @@ public class Character : MonoBehaviour
 				if (!blinking)
 				{
 						blinking = true;
-						nextBlinkSwitchTime = Time.time + blinkingPeriod;
+						nextBlinkSwitchTime = Time.time + period;
 						blinkingPhase = 0;
 				}
 				blinkingPeriod = period;

@@ -188,10 +188,11 @@ public class InputController : MonoBehaviour
         var endedTouches = new List<InputTouch>();
         foreach (InputTouch touch in Touches)
         {
-            // A touch no longer listed in Input.touches is checked one last time with the Touch
-            // left by GetTouchById, whose position is the default one, so the delta is measured
-            // from the start point back to that position.
-            if (!touch.IsTouchExists || touch.touch.phase == TouchPhase.Moved || touch.touch.phase == TouchPhase.Ended)
+            // A touch that is cancelled or no longer listed in Input.touches is dropped without a
+            // check, since it has no real end position to measure a swipe to.
+            if (!touch.IsTouchExists || touch.touch.phase == TouchPhase.Canceled)
+                endedTouches.Add(touch);
+            else if (touch.touch.phase == TouchPhase.Moved || touch.touch.phase == TouchPhase.Ended)
             {
                 if (EvaluateTouch(touch))
                     endedTouches.Add(touch);

@@ -188,9 +188,8 @@ public class LocationMenuController : MonoBehaviour {
 		GUI.skin = noBordersSkin;
 		for (int i = 0; i != locationsTextures.Count; i++) {
 			// Item i sits after i full slots plus one left pad, so items get the same spacing as
-			// the slot used in Move; y adds (i + 1) * locationsPadding.y, so each later item is
-			// lowered a little more.
-			Rect rect = Tools.ScaledRect(startPosition.x + (i + 1) * locationsPadding.x + i * locationsPadding.width + i * locationsSize.x, startPosition.y + (i + 1) * locationsPadding.y, locationsSize.x, locationsSize.y);
+			// the slot used in Move; every item sits locationsPadding.y below startPosition.
+			Rect rect = Tools.ScaledRect(startPosition.x + (i + 1) * locationsPadding.x + i * locationsPadding.width + i * locationsSize.x, startPosition.y + locationsPadding.y, locationsSize.x, locationsSize.y);
 			GUI.BeginGroup(rect);
 			// A tap counts only on the centred item, only when the caller allows taps, and only if
 			// no other control has claimed the touch this frame; tapping a side item does nothing.

@@ -240,6 +240,7 @@ public class MenuScreen : MonoBehaviour {
 	public DialogParams dialogParams;	
 	DialogInfo dialogInfo;
 	bool IsDialogShown { get; set; }
+	int scrollFrame = -1;
 
 	void OnGUI() {
 
@@ -260,7 +261,9 @@ public class MenuScreen : MonoBehaviour {
 			scaledRect.width += GUI.skin.verticalScrollbar.fixedWidth + 1.0f;
 			scaledRect.x -= GUI.skin.verticalScrollbar.fixedWidth / 2.0f;
 
-			if (!IsDialogShown) {
+			// OnGUI runs for several events a frame, so the scroll moves only on the frame's first.
+			if (!IsDialogShown && scrollFrame != Time.frameCount) {
+				scrollFrame = Time.frameCount;
 
 				if (Input.touchCount > 0 && Input.touches[0].phase == TouchPhase.Began) {
 					scrollTouchStartPos = Input.touches[0].position;
@@ -300,7 +303,8 @@ public class MenuScreen : MonoBehaviour {
 		}
 		
 		if (SelectModeSceneController.Instance != null &&
-			SelectModeSceneController.Instance.CurrentType == SelectModeSceneController.UIType.StoreMenu) {
+			SelectModeSceneController.Instance.CurrentType == SelectModeSceneController.UIType.StoreMenu &&
+			PlayerPrefs.GetInt("StoreArrow", 0) == 0) {
 			
 			// Any scrolling in the store view counts as having seen the arrow and sets the
 			// StoreArrow pref.

@@ -335,8 +335,9 @@ public class ObjectsPool : MonoBehaviour {
 				// Pulling the child reparents it to the pool, which removes it from obj. The next
 				// child then moves into slot i, so the index is stepped back to look at it. For
 				// example, with children A (pooled) and B: pulling A leaves B at index 0, and i
-				// goes from 0 to -1 and back to 0.
-				i--;
+				// goes from 0 to -1 and back to 0. A child the pool does not know stays in place.
+				if (child.parent != obj)
+					i--;
 			}
 		}
 		
@@ -355,6 +356,7 @@ public class ObjectsPool : MonoBehaviour {
 		po.obj.parent = Instance.transform;
 		po.obj.localPosition = Vector3.zero;
 		po.obj.gameObject.SetActiveRecursively(false);
+		po.obj.GetComponent<PushedObject>().Pushed = false;
 		po.pushed = false;
 	}
 

@@ -1010,11 +1010,11 @@ public class PersonController : MonoBehaviour
             Turn(false);
         }
 
-        if (movingUp && CurrentStripe < maxStripe)
+        if (movingUp)
         {
             UpAnimationDuration();
         }
-        else if (movingDown && CurrentStripe > minStripe)
+        else if (movingDown)
         {
             UpAnimationDuration();
         }

@@ -48,9 +48,9 @@ public class SelectModeSceneController : MonoBehaviour {
     }
 
     private void SetMenuVisibility(UIType type, bool v) {
-        GameObject go = GetMenu(type).gameObject;
-        if (go != null) {
-            go.SetActiveRecursively(v);
+        MenuScreen menu = GetMenu(type);
+        if (menu != null) {
+            menu.gameObject.SetActiveRecursively(v);
         }
     }
 
@@ -60,7 +60,8 @@ public class SelectModeSceneController : MonoBehaviour {
 
     private void ShowMenu(UIType type) {
         SetMenuVisibility(type, true);
-        GetMenu(type).ResetCloudsDeltaTime();
+        if (GetMenu(type) != null)
+            GetMenu(type).ResetCloudsDeltaTime();
     }
 
     public void SetUiType(UIType type) {

@@ -40,7 +40,7 @@ public class StatsController : MonoBehaviour
 	/// <summary>
 	/// Position i in this array is cast to ScoreAchievementType in CheckAchievements.
 	/// </summary>
-	public static readonly int[] NumScoreForAchievement = new int[] {5000, 10000, 25000, 50000, 75000, 1000000, 10000000, 30000000};
+	public static readonly int[] NumScoreForAchievement = new int[] {50000, 100000, 250000, 500000, 750000, 1000000, 10000000, 30000000};
 	
 	private enum BottlesAchievementType
 	{

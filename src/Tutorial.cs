@@ -20,8 +20,6 @@ public class Tutorial : MonoBehaviour {
 
 	private bool showText;
 
-	private float screenMultiplier;
-
 	private float textShowTime = 3.0f;
 
 	private float textFadeTime = 1.2f;
@@ -47,16 +45,6 @@ public class Tutorial : MonoBehaviour {
 	private float deltaCenterY = 0.66f;
 
 	void Start () {
-		// Values below are tuned for a 910-pixel-high screen; scaling them keeps arrow travel and
-		// fade spans proportional to the real height.
-		screenMultiplier = Screen.height / 910.0f;
-		arrowAppearDistance *= screenMultiplier;
-		arrowDisappearDistance *= screenMultiplier;
-		arrowStartPosition *= screenMultiplier;
-		arrowStopPosition *= screenMultiplier;
-		deltaCenterX *= screenMultiplier;
-		deltaCenterY *= screenMultiplier;
-
 		if (GameController.IsTutorial) {
 
 			arrowCurrentPosition = arrowStartPosition;

@@ -542,13 +542,14 @@ public class UIController : MonoBehaviour
         int width = Screen.width;
         int height = Screen.height;
         // RGB24 has no alpha channel, so the PNG is opaque. A new full-screen texture is allocated
-        // on every share and is never destroyed here.
+        // on every share and destroyed once it is encoded.
         Texture2D tex = new Texture2D(width, height, TextureFormat.RGB24, false);
         // Read screen contents into the texture
         tex.ReadPixels(new Rect(0, 0, width, height), 0, 0);
         // Apply copies the pixels that were read so the texture is ready before it is encoded.
         tex.Apply();
         byte[] screenshot = tex.EncodeToPNG();
+        Destroy(tex);
 
         var wwwForm = new WWWForm();
         wwwForm.AddBinaryData("image", screenshot, "InteractiveConsole.png");

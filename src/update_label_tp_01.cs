@@ -36,7 +36,7 @@ public class update_label_tp_01 : MonoBehaviour {
                 break;
             case 102:
                 if(StatsController.Instance.Score < 10){
-                    ui_label.text = "0";
+                    ui_label.text = "0" + StatsController.Instance.Score;
                 }else{
                     ui_label.text = StatsController.Instance.Score +"";
                 }

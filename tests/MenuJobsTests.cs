@@ -138,13 +138,15 @@ public class MenuJobsTests
 		Play.Do("press Upgrades");
 		var store = SelectModeSceneController.Instance.storeMenu;
 		Assert.Equal(main.clouds[1].pos.x, store.clouds[1].startingPos.x);
-		// a drag inside the list scrolls it
+		// a drag inside the list scrolls it, and the store's arrow goes once it is seen
 		Assert.False(Play.Shows("label 'BMX'"));
+		Assert.True(Play.Shows("[menuStoreArrow]"));
 		Play.Do("swipe up");
 		Play.Do("wait 0.2");
 		Assert.True(Play.Shows("label 'BMX'"));
 		Assert.False(Play.Shows("label 'Magnet'"));
 		Assert.Equal(1, PlayerPrefs.GetInt("StoreArrow"));
+		Assert.False(Play.Shows("[menuStoreArrow]"));
 
 		// a short screen takes the small fonts
 		int height = EngineHost.ScreenHeight;

@@ -364,6 +364,8 @@ public class RunJobsTests
 				// a new arrow: go the way it points, a jump or duck when its obstacle is near
 				string name = arrow.guiTexture.texture.name;
 				arrows.Add(name);
+				// the arrow's place is a fraction of the screen, whatever its height
+				Assert.True(arrow.position.y == 0.66f || arrow.position.x == 0.36f);
 				int row = ObstaclesController.Instance.tutorialObstaclePositions[arrows.Count - 1];
 				if (name == "arrow_13") Play.Do("swipe left");
 				else if (name == "arrow_14") Play.Do("swipe right");

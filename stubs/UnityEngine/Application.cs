@@ -40,6 +40,7 @@ namespace UnityEngine
 		public static float time { get { return EngineHost.time; } }
 		public static float deltaTime { get { return EngineHost.deltaTime; } }
 		public static float timeScale { get { return EngineHost.timeScale; } set { EngineHost.timeScale = value; } }
+		public static int frameCount { get { return EngineHost.frame; } }
 	}
 
 	// quiet unless the environment variable UNITY_STUB_LOG is set
