@@ -211,7 +211,7 @@ public class NguiJobsTests
 		total_all.your_superWave_Sum = 7;
 		Play.StartRun();
 		// a score under ten shows with a leading zero
-		while (StatsController.Instance.Score < 5) Host.Frame();
+		for (int i = 0; i < 300 && StatsController.Instance.Score < 5; i++) Host.Frame();
 		Assert.Matches("^0[1-9]$", EngineHost.Find("label_score").GetComponent<UILabel>().text);
 		Assert.Equal(1, total_all.instance.current_skybox_index);
 		Assert.Same(total_all.instance.skybox_Material[0], contrl_skybox.instance.GetComponent<Skybox>().material);
