@@ -1104,11 +1104,11 @@ public class MainMenuController : MonoBehaviour
 		// Index order follows the fields: indexes 0 to 4 are the five upgrade IDs and index 5 is
 		// the lives ID.
 		InAppPurchaseIds = new string[] { UpgradeEverythingInAppPurchaseId, UpgradeEverythingInAppPurchaseId1, UpgradeEverythingInAppPurchaseId2, UpgradeEverythingInAppPurchaseId3, UpgradeEverythingInAppPurchaseId4, UpgradeEverythingInAppPurchaseId5 };
-		Dictionary<string, string> dictionary = new Dictionary<string, string>();
+		Dictionary<string, string> appIds = new Dictionary<string, string>();
 		// The ad service looks up its app ID by platform name, so the key must match the platform
 		// string it expects.
-		dictionary.Add("Android", "YOUR_REVMOB_APP_ID");
-		revMobAppIds = dictionary;
+		appIds.Add("Android", "YOUR_REVMOB_APP_ID");
+		revMobAppIds = appIds;
 	}
 
 	/// <summary>
@@ -1153,14 +1153,14 @@ public class MainMenuController : MonoBehaviour
 		{
 			// A fresh style is built each call, so the skin's label style does not apply to the
 			// loading text.
-			GUIStyle gUIStyle = new GUIStyle();
-			gUIStyle.alignment = TextAnchor.MiddleCenter;
+			GUIStyle loadingLabelStyle = new GUIStyle();
+			loadingLabelStyle.alignment = TextAnchor.MiddleCenter;
 			// GUI.color tints the white text colour set below, so the label is drawn green.
 			GUI.color = Color.green;
-			gUIStyle.normal.textColor = new Color(1f, 1f, 1f);
+			loadingLabelStyle.normal.textColor = new Color(1f, 1f, 1f);
 			// The last two flags differ from the button calls; the label is 200 by 50 at the
 			// origin before Tools.ScaledRect adjusts it.
-			GUI.Label(Tools.ScaledRect(0, 0, 200, 50, true, true), "Loading...", gUIStyle);
+			GUI.Label(Tools.ScaledRect(0, 0, 200, 50, true, true), "Loading...", loadingLabelStyle);
 		}
 	}
 
@@ -1224,8 +1224,8 @@ public class MainMenuController : MonoBehaviour
 				{
 					UnityEngine.Debug.Log("Authentication successful");
 					// Underage is part of the platform's local user data and is only logged here.
-					string text = "Username: " + Social.localUser.userName + "\nUser ID: " + Social.localUser.id + "\nIsUnderage: " + Social.localUser.underage;
-					UnityEngine.Debug.Log(text);
+					string userInfo = "Username: " + Social.localUser.userName + "\nUser ID: " + Social.localUser.id + "\nIsUnderage: " + Social.localUser.underage;
+					UnityEngine.Debug.Log(userInfo);
 					Loadleaderboard();
 				}
 				else
@@ -1244,9 +1244,9 @@ public class MainMenuController : MonoBehaviour
 	/// </summary>
 	private static void Loadleaderboard()
 	{
-		Social.LoadScores(LeaderboardID, delegate(IScore[] success)
+		Social.LoadScores(LeaderboardID, delegate(IScore[] scores)
 		{
-			ProcessLoadedScores(success);
+			ProcessLoadedScores(scores);
 		});
 	}
 

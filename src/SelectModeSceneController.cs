@@ -47,10 +47,10 @@ public class SelectModeSceneController : MonoBehaviour {
         }
     }
 
-    private void SetMenuVisibility(UIType type, bool v) {
+    private void SetMenuVisibility(UIType type, bool visible) {
         MenuScreen menu = GetMenu(type);
         if (menu != null) {
-            menu.gameObject.SetActiveRecursively(v);
+            menu.gameObject.SetActiveRecursively(visible);
         }
     }
 

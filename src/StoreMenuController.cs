@@ -578,25 +578,25 @@ public class StoreMenuController : MonoBehaviour
 			OnUpgradePowerUpButtonClicked(button);
             
             // Holds the level after the upgrade, because the handler has already run.
-            var dictionary = new Dictionary<string, string>();
-            dictionary.Add("Power up", button.Name);
-            dictionary.Add(LevelPlayerPrefsPrefix, button.Level.ToString());
+            var powerUpEventData = new Dictionary<string, string>();
+            powerUpEventData.Add("Power up", button.Name);
+            powerUpEventData.Add(LevelPlayerPrefsPrefix, button.Level.ToString());
 			
 			break;
 			
 		case StoreMenuButtonType.Vehicle:
 			OnBuyVehicleButtonClicked(button);
             
-            var dictionary2 = new Dictionary<string, string>();
-            dictionary2.Add("Vehicle", button.Name);
+            var vehicleEventData = new Dictionary<string, string>();
+            vehicleEventData.Add("Vehicle", button.Name);
 			
 			break;
 
 		case StoreMenuButtonType.Location:
 			OnBuyLocationButtonClicked(button);
             
-            var dictionary3 = new Dictionary<string, string>();
-            dictionary3.Add("Location", button.Name);
+            var locationEventData = new Dictionary<string, string>();
+            locationEventData.Add("Location", button.Name);
 			
 			break;
 		}

@@ -268,12 +268,12 @@ public class TerrainController : MonoBehaviour {
 
 	public static TerrainPart GetCurrentTerrainPart(Transform target, Vector3 delta)
 	{
-		Vector3 vector2 = Vector3.down;
+		Vector3 rayDirection = Vector3.down;
 		// rayDistance only sets the length of the debug line. The raycast itself has no length
 		// limit.
 		float rayDistance = 20;
-		Ray ray = new Ray(target.position + delta, vector2);
-		Debug.DrawLine(target.position + delta, target.position + delta + vector2 * rayDistance, Color.white);
+		Ray ray = new Ray(target.position + delta, rayDirection);
+		Debug.DrawLine(target.position + delta, target.position + delta + rayDirection * rayDistance, Color.white);
 		RaycastHit hit;
 		// This returns null when the nearest hit below is not a Floor object, even if a road piece
 		// lies further down.

@@ -126,11 +126,11 @@ public class UIController : MonoBehaviour
     return null;
   }
 
-  private void SetMenuVisibility(UIType type, bool v)
+  private void SetMenuVisibility(UIType type, bool visible)
   {
     var menu = GetMenu(type);
     if (menu != null)
-      menu.gameObject.SetActiveRecursively(v);
+      menu.gameObject.SetActiveRecursively(visible);
   }
 
   private void HideMenu(UIType type)
@@ -206,13 +206,13 @@ public class UIController : MonoBehaviour
     {
       // PersonController.Instance must already be set before the first Update, or this line
       // throws.
-      var character = PersonController.Instance.GetComponent<PowerUp>();
-      if (character != null)
+      var powerUp = PersonController.Instance.GetComponent<PowerUp>();
+      if (powerUp != null)
       {
         alcoholBar.Show();
         // PowerUp.Progress is inverted here, so the bar starts full and drains as the power-up
         // runs out.
-        alcoholBar.Progress = 1f - character.Progress;
+        alcoholBar.Progress = 1f - powerUp.Progress;
       }
       else
       {
@@ -573,7 +573,7 @@ public class UIController : MonoBehaviour
         var jsonResp = SimpleJSON.JSON.Parse(result.Text);
         Debug.Log("Reassembled: " + jsonResp.ToString());
         
-        SimpleJSON.JSONNode sth = jsonResp["id"];
+        SimpleJSON.JSONNode id = jsonResp["id"];
         // Any response whose text contains the letters id passes this test; the branch is empty,
         // so success and failure end the same way.
         if (jsonResp.ToString().Contains("id"))

@@ -5,7 +5,7 @@ public class chartboostShow : MonoBehaviour {
 	// Create a dictionary of app ids per platform.
 
 	// App ID for Chartboost
-	static readonly Dictionary<string, string> appIds1 = new Dictionary<string, string>
+	static readonly Dictionary<string, string> appIds = new Dictionary<string, string>
 		{
 			{"IOS", "YOUR_CHARTBOOST_APP_ID"},
 		};
