@@ -97,7 +97,7 @@ public class Obstacle : MonoBehaviour{
         {
             return ((Obstacle) gObj.GetComponent("Obstacle"));
         }
-        return ObstacleRecursively(((GameObject) (gObj.transform.parent.gameObject)));
+        return ObstacleRecursively(gObj.transform.parent.gameObject);
     }
 
     /// <summary>

@@ -169,7 +169,7 @@ public class PersonController : MonoBehaviour
     {
         get
         {
-            return (transform.localPosition.z) / 4.0f;
+            return (transform.localPosition.z) / TerrainController.RoadPartHalfLenght;
         }
     }
 
@@ -179,8 +179,7 @@ public class PersonController : MonoBehaviour
         {
             if (terrainPartChanged) return true;
 
-            var old = lastTerrainPart;
-            if (currTerrainPart != old) return true;
+            if (currTerrainPart != lastTerrainPart) return true;
 
             return false;
         }

@@ -59,8 +59,7 @@ public class PowerUp : MonoBehaviour {
     private static PowerUp GetPowerUp(GameObject gObj, PowerUpType type)
     {
         var allPowerUps = gObj.GetComponents<PowerUp>();
-        var powerUp = allPowerUps.FirstOrDefault(candidate => candidate.powerUpType == type);
-        return powerUp;
+        return allPowerUps.FirstOrDefault(candidate => candidate.powerUpType == type);
     }
 
     public static bool IsPowerUpAttached(GameObject gObj, PowerUpType type)
