@@ -792,7 +792,7 @@ public class PersonController : MonoBehaviour
 
 	DirectionInput directInput = DirectionInput.Null;
 	bool activeInput = false;
-	Vector2 currentPos;
+	Vector2 pressStartPos;
 
     private int turning;
     private float turningTime;
@@ -809,18 +809,18 @@ public class PersonController : MonoBehaviour
 		
         if(Input.GetMouseButtonDown(0))
         {
-			currentPos = Input.mousePosition;
+			pressStartPos = Input.mousePosition;
 			activeInput = true;
         }
 		
         if(Input.GetMouseButton(0) && activeInput)
         {
-            float angle = CalculateAngle.GetAngle(currentPos, Input.mousePosition);
+            float angle = CalculateAngle.GetAngle(pressStartPos, Input.mousePosition);
 			
             // A drag of more than 20 pixels sets the direction. Horizontal drags are checked
             // before vertical ones, and each gesture fires at most once, because activeInput is
             // cleared.
-            if(Input.mousePosition.x - currentPos.x > 20.0f)
+            if(Input.mousePosition.x - pressStartPos.x > 20.0f)
             {
 				if(angle < 45.0f && angle > -45.0f)
 				{
@@ -838,7 +838,7 @@ public class PersonController : MonoBehaviour
 					activeInput = false;
 				}
             }
-            else if(Input.mousePosition.x - currentPos.x < -20.0f)
+            else if(Input.mousePosition.x - pressStartPos.x < -20.0f)
 			{
 				if(angle < 45.0f && angle > -45.0f)
 				{
@@ -856,12 +856,12 @@ public class PersonController : MonoBehaviour
 					activeInput = false;
 				}
             }
-			else if(Input.mousePosition.y - currentPos.y > 20.0f)
+			else if(Input.mousePosition.y - pressStartPos.y > 20.0f)
 			{
 				directInput = DirectionInput.Up;
 				activeInput = false;
 			}
-			else if(Input.mousePosition.y - currentPos.y < -20.0f)
+			else if(Input.mousePosition.y - pressStartPos.y < -20.0f)
 			{
 				directInput = DirectionInput.Down;
 				activeInput = false;
