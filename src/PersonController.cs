@@ -1009,11 +1009,7 @@ public class PersonController : MonoBehaviour
             Turn(false);
         }
 
-        if (movingUp)
-        {
-            UpAnimationDuration();
-        }
-        else if (movingDown)
+        if (movingUp || movingDown)
         {
             UpAnimationDuration();
         }

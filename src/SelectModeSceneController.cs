@@ -60,8 +60,9 @@ public class SelectModeSceneController : MonoBehaviour {
 
     private void ShowMenu(UIType type) {
         SetMenuVisibility(type, true);
-        if (GetMenu(type) != null)
-            GetMenu(type).ResetCloudsDeltaTime();
+        MenuScreen menu = GetMenu(type);
+        if (menu != null)
+            menu.ResetCloudsDeltaTime();
     }
 
     public void SetUiType(UIType type) {
